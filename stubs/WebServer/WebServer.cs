@@ -9,6 +9,7 @@ using System.Text;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
@@ -99,7 +100,9 @@ namespace RaldeNo.Services.Core.Stubs
 
         public static void Main(string[] args)
         {
-            new WebServer("http://127.0.0.1:5080", args).app.Run();
+            var server = new WebServer("http://127.0.0.1:5080", args);
+            Console.WriteLine($"Stand-in integration web server listening on {server.Start()}");
+            server.app.WaitForShutdown();
         }
 
         /// <summary>
