@@ -76,10 +76,11 @@ namespace RaldeNo.Services.Core.Stubs
             });
             Map("PUT", "accesses/{id:int}", (c, r, body) =>
             {
-                int index = c.Accesses.FindIndex(a => a.Id == Id(r));
+                int id = Id(r);
+                int index = c.Accesses.FindIndex(a => a.Id == id);
                 if (index < 0) return null;
                 var access = JsonConvert.DeserializeObject<Access>(body);
-                access.Id = Id(r);
+                access.Id = id;
                 c.Accesses[index] = access;
                 return JsonConvert.SerializeObject(access, ReplyDates);
             });
