@@ -86,7 +86,8 @@ namespace RaldeNo.Services.Core.Stubs
             });
             Map("PUT", "accesses/close/{id:int}", (c, r, body) =>
             {
-                var access = c.Accesses.FirstOrDefault(a => a.Id == Id(r));
+                int id = Id(r);
+                var access = c.Accesses.FirstOrDefault(a => a.Id == id);
                 if (access == null) return null;
                 access.Status = Status.Closed;
                 return "";
