@@ -7,9 +7,9 @@ namespace RaldeNo.Services.Core.Resource
     /// </summary>
     public class CommandResponseResource
     {
-	    public int Id { get; set; }
+        public int Id { get; set; }
 
-	    public CommandType Type { get; set; }
+        public CommandType Type { get; set; }
 
         public string Response { get; set; }
 
