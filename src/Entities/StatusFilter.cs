@@ -1,7 +1,7 @@
 namespace RaldeNo.Services.Core.Entities
 {
     /// <summary>
-    /// Query filter; only Open is sent by the shown repository calls.
+    /// Query filter; only Open is sent by the repository calls.
     /// </summary>
     public enum StatusFilter
     {
